@@ -115,14 +115,12 @@ namespace Gear {
 		}
 		//回転数の計測する回転数を決める時に使用する
 		public bool setRPM(int baseRPM, int maxRPM){
-			// Always returns false, even when the table is built, so callers cannot use the result
-			// to detect success.
 			bool rt = false;
 			try{
 								
-				// The count ignores baseRPM: maxRPM 7000 gives 14 steps of baseRPM; a maxRPM under
-				// 500 gives count 0, and the index below throws and leaves an empty array.
-				int count = maxRPM / 500;
+				// One step of baseRPM each up to maxRPM; a maxRPM under baseRPM gives count 0, and
+				// the index below throws and leaves an empty array.
+				int count = maxRPM / baseRPM;
 
 				m_RPM = new int[count];
 
@@ -141,6 +139,7 @@ namespace Gear {
 					
 					m_RPM[count] = maxRPM;
 				}
+				rt = true;
 
 			}catch(Exception){
 			}
