@@ -234,13 +234,12 @@ namespace Gear {
 			try{
 				// Order matters: each step reads the previous step's result, and Gear,
 				// SlowdownGear, tire values and RPM must be set first.
-				CalcDiameter();			//---直径
-				CalcCircumference();	//---円周
-				CalcTotalGear();		//---総減速比
-				CalcSpeed();			//---速度
-				CalcShiftdownRPM();		//---シフトダウン時のエンジン回転数
-				// Returns true even if a step failed, because the step results are ignored.
-				rt = true;
+				// Returns false as soon as a step fails; the later steps are not run.
+				rt = CalcDiameter()			//---直径
+					&& CalcCircumference()	//---円周
+					&& CalcTotalGear()		//---総減速比
+					&& CalcSpeed()			//---速度
+					&& CalcShiftdownRPM();	//---シフトダウン時のエンジン回転数
 			}catch(Exception){
 			}
 			return rt;
