@@ -200,7 +200,7 @@ namespace Gear {
 					for(int jj = 0; jj < m_RPM.Length; jj++){
 						// rpm / total ratio gives wheel rev/min; times km per rev times 60 gives
 						// km/h.
-						m_Speed[ii,jj] = ((double)m_RPM[jj]) / m_TotalGear[ii] * m_Circumference * 60;
+						m_Speed[ii,jj] = m_RPM[jj] / m_TotalGear[ii] * m_Circumference * 60;
 					}
 				}
 				rt = true;
@@ -218,7 +218,7 @@ namespace Gear {
 					for(int jj = 0 ;jj < m_RPM.Length; jj++){
 						// Engine speed after dropping from gear ii+2 to ii+1 at the same road
 						// speed: rpm times the lower gear's ratio over the higher one's.
-						m_ShiftdownRPM[ii, jj] = ((double)m_RPM[jj]) * (m_Gear[ii] / m_Gear[ii + 1]);
+						m_ShiftdownRPM[ii, jj] = m_RPM[jj] * (m_Gear[ii] / m_Gear[ii + 1]);
 					}
 				}
 				
