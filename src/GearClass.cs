@@ -3,8 +3,8 @@ using System;
 namespace Gear {
 	public class GearClass {
 		//固定値
-		private const double Pie = 3.14;		//円周率
-		private const double mm = 25.4;			//inchからmmに変換する数値
+		private const double Pi = 3.14;			//円周率
+		private const double MmPerInch = 25.4;	//inchからmmに変換する数値
 	
 		//入力値
 		private double[] m_Gear;				//変速機のギア比
@@ -152,7 +152,7 @@ namespace Gear {
 			try{
 				// Sidewall height appears twice, above and below the rim: 195 mm at 55 % gives
 				// 195*0.55*2 + 15*25.4 = 595.5 mm.
-				m_Diameter = m_TireWidth * m_TireFlatRate * 2 + m_TireInch * mm;
+				m_Diameter = m_TireWidth * m_TireFlatRate * 2 + m_TireInch * MmPerInch;
 				rt = true;
 			}catch(Exception){
 			}
@@ -163,7 +163,7 @@ namespace Gear {
 			bool rt = false;
 			try{
 				// Dividing by 1,000,000 turns mm into km, so the speed formula yields km/h.
-				m_Circumference = m_Diameter * Pie / 1000000;
+				m_Circumference = m_Diameter * Pi / 1000000;
 				rt = true;
 			}catch(Exception){
 			}
